@@ -1,0 +1,73 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+                    using LitJson;
+public class ImageAdLoader : MonoBehaviour {
+
+
+	
+    public string thisGameName;
+    string AdsFileString;
+    JsonData adsData;
+    string GameLink;
+    string GameName;
+    static bool AdShown = false;
+    RawImage adImg;
+
+	// Use this for initialization
+	IEnumerator  Start () {
+        
+        adImg = GetComponentInChildren<RawImage>();
+        HideAd();
+        if (System.IO.File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt") && !AdShown)
+        {
+            ShowAd();
+            AdShown = true;
+            int adInd;
+            do
+            {
+                adInd = Random.Range(0, PlayerPrefs.GetInt("TotalAdFiles"));
+                AdsFileString = System.IO.File.ReadAllText(Application.persistentDataPath + "/LocalGameLinks.txt");
+                adsData = JsonMapper.ToObject(AdsFileString);
+                GameLink = adsData[adInd]["GameLink"].ToString();
+                GameName = adsData[adInd]["GameName"].ToString();
+            }
+            while (thisGameName == GameName);
+            WWW tempImg = new WWW("file://" + Application.persistentDataPath + "/Ad" + adInd + ".png");
+			yield return tempImg;
+            Texture2D temptxt = new Texture2D(2, 2);
+            tempImg.LoadImageIntoTexture(temptxt);
+            adImg.texture = temptxt;
+            StartCoroutine("UpdateRecord");
+        }
+        else
+        {
+            HideAd();
+        }
+    }
+    IEnumerator UpdateRecord()
+    {
+        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=0&ad_impression=1&game_installs=0&game_ad=" + GameName + "&game_name=" + thisGameName + "&key=YOUR_API_KEY");
+        yield return analyticRecord;
+    }
+    public void GetTheGame()
+    {
+        StartCoroutine("UpdateClicks");
+        GetComponent<DownloadTracerSaver>().SaveTrack(GameName);
+        Application.OpenURL(GameLink);
+    }
+    IEnumerator UpdateClicks()
+    {
+        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=1&ad_impression=0&game_installs=0&game_ad=" + GameName + "&game_name=" + thisGameName + "&key=YOUR_API_KEY");
+        yield return analyticRecord;
+    }
+    public void ShowAd()
+    {
+        adImg.gameObject.SetActive(true);
+    }
+    public void HideAd()
+    {
+        adImg.gameObject.SetActive(false);
+    }
+}
