@@ -51,6 +51,14 @@ public class Controllerr : MonoBehaviour {
 		CarSelet.SetActive (false);
 	
 
+		if (PlayerPrefs.HasKey ("Sound")) {
+
+		
+		} else {
+
+			PlayerPrefs.SetInt ("Sound",1);
+		}
+
 		// Only Sound values 1 and 0 are handled; any other value leaves the toggle as set above.
 		if (PlayerPrefs.GetInt ("Sound") == 1) {
 
@@ -74,14 +82,6 @@ public class Controllerr : MonoBehaviour {
 		} else {
 
 			PlayerPrefs.SetInt ("LevelCheck", 1);
-		}
-
-		if (PlayerPrefs.HasKey ("Sound")) {
-
-		
-		} else {
-
-			PlayerPrefs.SetInt ("Sound",1);
 		}
 	}
 
