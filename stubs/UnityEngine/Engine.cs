@@ -27,6 +27,7 @@ namespace UnityEngine {
 		/// waits for the first frame.
 		/// </summary>
 		public static void Load (int index) {
+			pending = -1;
 			if (index < 0 || index >= SceneCount) {
 				Console.WriteLine ("Scene " + index + " is not in the build");
 				return;
@@ -48,11 +49,8 @@ namespace UnityEngine {
 		/// is done.
 		/// </summary>
 		public static void Frame (float seconds) {
-			if (pending >= 0) {
-				var index = pending;
-				pending = -1;
-				Load (index);
-			}
+			if (pending >= 0)
+				Load (pending);
 			var newScripts = starting.ToList ();
 			starting.Clear ();
 			foreach (var script in newScripts)
