@@ -37,7 +37,8 @@ public static class Program {
 		if (words.Length == 0)
 			return;
 		if (words[0] == "wait") {
-			for (float time = 0; time < float.Parse (words[1], CultureInfo.InvariantCulture); time += FrameTime) {
+			var seconds = float.Parse (words[1], CultureInfo.InvariantCulture);
+			for (float time = 0; time < seconds; time += FrameTime) {
 				Engine.Frame (FrameTime);
 				Thread.Sleep (16);
 			}
