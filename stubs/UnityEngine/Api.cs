@@ -20,9 +20,10 @@ namespace UnityEngine {
 
 		static Dictionary<string, object> Prefs {
 			get {
-				var path = Application.persistentDataPath + "/PlayerPrefs.txt";
+				var path = Application.dataPath + "/PlayerPrefs.txt";
 				if (path != file) {
 					file = path;
+					Directory.CreateDirectory (Application.dataPath);
 					prefs = new Dictionary<string, object> ();
 					if (File.Exists (file))
 						foreach (var part in File.ReadAllLines (file).Select (line => line.Split ('\t')))
@@ -53,7 +54,7 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		static string dataPath = Path.GetFullPath ("persistent");
+		internal static string dataPath = Path.GetFullPath ("persistent");
 
 		/// <summary>Set by Quit; the host ends the run.</summary>
 		public static bool hasQuit;
