@@ -29,8 +29,9 @@ public static class Program {
 	}
 
 	/// <summary>
-	/// One typed line: "wait S" lets S seconds of frames pass, "escape" holds Escape for a frame,
-	/// "up" releases the pointer, and a script's public method presses its button.
+	/// One typed line: "wait S" lets S seconds of frames pass, "escape" holds Escape for a frame and
+	/// releases it for the next, "up" releases the pointer, and a script's public method presses its
+	/// button.
 	/// </summary>
 	public static void Play (string line) {
 		var words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
@@ -44,15 +45,16 @@ public static class Program {
 			}
 			return;
 		}
-		if (words[0] == "escape")
+		if (words[0] == "escape") {
 			Input.keys.Add (KeyCode.Escape);
-		else if (words[0] == "up")
+			Engine.Frame (FrameTime);
+			Input.keys.Clear ();
+		} else if (words[0] == "up")
 			foreach (var handler in Engine.Scripts ().OfType<IPointerUpHandler> ())
 				handler.OnPointerUp (new PointerEventData ());
 		else
 			Press (words[0]);
 		Engine.Frame (FrameTime);
-		Input.keys.Clear ();
 	}
 
 	static void Press (string button) {

@@ -26,7 +26,7 @@ public class AdTexturesDownloader : MonoBehaviour {
             print("TIme Updated");
             PlayerPrefs.SetString("LastVUpdateTime", System.DateTime.Now.ToString());
         }
-        if(versionFileInt>lastversion)
+        if(versionFileInt>lastversion || !File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt"))
         {
             print("startin donlowd");
             WWW AdsFile = new WWW(AdsFileurl);

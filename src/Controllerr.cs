@@ -288,23 +288,24 @@ public class Controllerr : MonoBehaviour {
 
 	void Update () {
 	
-		// GetKey is true on every frame the key is held, not just the first.
-		if (Input.GetKey (KeyCode.Escape)&&MainMEnu.activeSelf) {
+		// GetKeyDown is true only on the frame the key goes down, so a held key that brought the main
+		// menu back does not quit on the next frame.
+		if (Input.GetKeyDown (KeyCode.Escape)&&MainMEnu.activeSelf) {
 
 			Application.Quit ();
 		}
 
 
 		// Only the main menu is reactivated; the level grid stays active too.
-		if (Input.GetKey (KeyCode.Escape) && !MainMEnu.activeSelf && LevelSelecct.activeSelf) {
+		if (Input.GetKeyDown (KeyCode.Escape) && !MainMEnu.activeSelf && LevelSelecct.activeSelf) {
 
 			MainMEnu.SetActive (true);
 		}
 
 		// chk n hides locks 2 through n and shows n+1 through 15; e.g. chk 5 unlocks levels 2 to 5
-		// and keeps Lock6 to Lock15 shown. Level 1 has no lock. Values outside 1 to 14 match no
-		// case and leave the locks unchanged. This runs every frame, so a lock toggled elsewhere
-		// is reset on the next frame.
+		// and keeps Lock6 to Lock15 shown. Level 1 has no lock. 15 and 16 (level 15 unlocked, then
+		// completed) hide every lock; other values match no case and leave the locks unchanged. This
+		// runs every frame, so a lock toggled elsewhere is reset on the next frame.
 		switch (chk) {
 		case 1:
 			Lock2.SetActive (true);
@@ -542,6 +543,24 @@ public class Controllerr : MonoBehaviour {
 			Lock13.SetActive (false);
 			Lock14.SetActive (false);
 			Lock15.SetActive (true);
+
+			break;
+		case 15:
+		case 16:
+			Lock2.SetActive (false);
+			Lock3.SetActive (false);
+			Lock4.SetActive (false);
+			Lock5.SetActive (false);
+			Lock6.SetActive (false);
+			Lock7.SetActive (false);
+			Lock8.SetActive (false);
+			Lock9.SetActive (false);
+			Lock10.SetActive (false);
+			Lock11.SetActive (false);
+			Lock12.SetActive (false);
+			Lock13.SetActive (false);
+			Lock14.SetActive (false);
+			Lock15.SetActive (false);
 
 			break;
 	

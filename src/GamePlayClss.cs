@@ -25,6 +25,7 @@ public class GamePlayClss : MonoBehaviour {
 		gameOverCheck = true;
 		GameControl.SetActive (true);
 		PlayerPrefs.SetInt ("LevelComplete", 0);
+		PlayerPrefs.SetInt ("GameOver", 0);
 		Time.timeScale = 1;
 		PlayerPrefs.SetInt ("PauseBtn", 1);
 		PauseMenu.SetActive (false);

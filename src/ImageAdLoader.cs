@@ -20,7 +20,7 @@ public class ImageAdLoader : MonoBehaviour {
         
         adImg = GetComponentInChildren<RawImage>();
         HideAd();
-        if (System.IO.File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt") && !AdShown)
+        if (System.IO.File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt") && !AdShown && OtherGameListed())
         {
             ShowAd();
             AdShown = true;
@@ -46,9 +46,18 @@ public class ImageAdLoader : MonoBehaviour {
             HideAd();
         }
     }
+    // The pick below loops until it finds another game, so it only starts when the list holds one.
+    bool OtherGameListed()
+    {
+        adsData = JsonMapper.ToObject(System.IO.File.ReadAllText(Application.persistentDataPath + "/LocalGameLinks.txt"));
+        for (int i = 0; i < PlayerPrefs.GetInt("TotalAdFiles"); i++)
+            if (adsData[i]["GameName"].ToString() != thisGameName)
+                return true;
+        return false;
+    }
     IEnumerator UpdateRecord()
     {
-        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=0&ad_impression=1&game_installs=0&game_ad=" + GameName + "&game_name=" + thisGameName + "&key=YOUR_API_KEY");
+        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=0&ad_impression=1&game_installs=0&game_ad=" + WWW.EscapeURL(GameName) + "&game_name=" + WWW.EscapeURL(thisGameName) + "&key=YOUR_API_KEY");
         yield return analyticRecord;
     }
     public void GetTheGame()
@@ -59,7 +68,7 @@ public class ImageAdLoader : MonoBehaviour {
     }
     IEnumerator UpdateClicks()
     {
-        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=1&ad_impression=0&game_installs=0&game_ad=" + GameName + "&game_name=" + thisGameName + "&key=YOUR_API_KEY");
+        WWW analyticRecord = new WWW("http://ads.example/Unityonlineads/insert_imp.php?ad_clicks=1&ad_impression=0&game_installs=0&game_ad=" + WWW.EscapeURL(GameName) + "&game_name=" + WWW.EscapeURL(thisGameName) + "&key=YOUR_API_KEY");
         yield return analyticRecord;
     }
     public void ShowAd()

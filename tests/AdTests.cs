@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -63,6 +64,14 @@ public class AdTests : Launched {
 
 		Program.Launch ();
 		Play ("wait 0.05");
+		Assert.False (Active ("AdImage"));
+	}
+
+	[Fact]
+	public async Task BannerStaysHiddenWhenEveryAdIsThisGame () {
+		File.WriteAllText (persistent + "/LocalGameLinks.txt", "[" + Ad (0, Program.GameName) + "]");
+		PlayerPrefs.SetInt ("TotalAdFiles", 1);
+		await Task.Run (() => Play ("wait 0.05")).WaitAsync (TimeSpan.FromSeconds (5));
 		Assert.False (Active ("AdImage"));
 	}
 }

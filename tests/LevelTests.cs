@@ -59,6 +59,9 @@ public class LevelTests : Launched {
 		Assert.True (Active ("GameOver"));
 		Assert.False (Active ("GameControl"));
 		Assert.Equal (0, Time.timeScale);
+
+		Play ("Restart", "wait 0.6");
+		Assert.False (Active ("GameOver"));
 	}
 
 	[Fact]

@@ -49,6 +49,11 @@ public class MenuTests : Launched {
 		Engine.Objects.Find (o => o.name == "Lock3").SetActive (true);
 		Play ("wait 0.02");
 		Assert.False (Active ("Lock3"));
+
+		PlayerPrefs.SetInt ("LevelCheck", 15);
+		Program.Launch ();
+		Play ("wait 0.02");
+		Assert.False (Active ("Lock15"));
 	}
 
 	[Fact]
@@ -79,10 +84,13 @@ public class MenuTests : Launched {
 
 	[Fact]
 	public void EscapeOnTheGridBringsTheMenuBackAndOnTheMenuQuits () {
-		Play ("Play", "escape");
+		Play ("Play");
+		Input.keys.Add (KeyCode.Escape);
+		Play ("wait 0.03");
+		Input.keys.Clear ();
 		Assert.True (Active ("MainMEnu"));
 		Assert.False (Application.hasQuit);
-		Play ("escape");
+		Play ("wait 0.02", "escape");
 		Assert.True (Application.hasQuit);
 	}
 

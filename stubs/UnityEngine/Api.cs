@@ -83,7 +83,10 @@ namespace UnityEngine {
 		/// <summary>The keys the host holds down during a frame.</summary>
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> ();
 
-		public static bool GetKey (KeyCode key) => keys.Contains (key);
+		/// <summary>The keys held during the frame before; Engine.Frame keeps them at its end.</summary>
+		internal static HashSet<KeyCode> held = new HashSet<KeyCode> ();
+
+		public static bool GetKeyDown (KeyCode key) => keys.Contains (key) && !held.Contains (key);
 	}
 
 	public static class Debug {
@@ -111,6 +114,9 @@ namespace UnityEngine {
 				fetch = Task.FromResult (new byte[0]);
 			}
 		}
+
+		/// <summary>Escapes a query value as a form does, a space as '+'.</summary>
+		public static string EscapeURL (string s) => System.Net.WebUtility.UrlEncode (s);
 
 		public bool isDone => fetch.IsCompleted;
 

@@ -46,7 +46,7 @@ namespace UnityEngine {
 		/// <summary>
 		/// One frame: the scene that LoadLevel asked for after the last one, Start where it is due,
 		/// Update of active objects, Invokes whose scaled time has passed, coroutines whose download
-		/// is done.
+		/// is done; then the keys held in it are kept for GetKeyDown.
 		/// </summary>
 		public static void Frame (float seconds) {
 			if (pending >= 0)
@@ -68,6 +68,7 @@ namespace UnityEngine {
 					Call (script, method);
 			foreach (var routine in routines.ToList ())
 				Step (routine);
+			Input.held = new HashSet<KeyCode> (Input.keys);
 		}
 
 		/// <summary>
