@@ -49,9 +49,9 @@ public class ImageAdLoader : MonoBehaviour {
     // The pick below loops until it finds another game, so it only starts when the list holds one.
     bool OtherGameListed()
     {
-        adsData = JsonMapper.ToObject(System.IO.File.ReadAllText(Application.persistentDataPath + "/LocalGameLinks.txt"));
+        JsonData ads = JsonMapper.ToObject(System.IO.File.ReadAllText(Application.persistentDataPath + "/LocalGameLinks.txt"));
         for (int i = 0; i < PlayerPrefs.GetInt("TotalAdFiles"); i++)
-            if (adsData[i]["GameName"].ToString() != thisGameName)
+            if (ads[i]["GameName"].ToString() != thisGameName)
                 return true;
         return false;
     }
