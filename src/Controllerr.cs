@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public class Controllerr : MonoBehaviour {
 
 	private bool checkee;
-	private int chk;
+	private int levelCheck;
 	public GameObject MainMEnu;
 	public GameObject ExitMenu;
 	public GameObject MusicON;
@@ -88,7 +88,7 @@ public class Controllerr : MonoBehaviour {
 	void Start () {
 		// Read once here, so progress saved while this scene is open is not picked up until the
 		// scene loads again.
-		chk = PlayerPrefs.GetInt ("LevelCheck");
+		levelCheck = PlayerPrefs.GetInt ("LevelCheck");
 	}
 
 
@@ -302,11 +302,11 @@ public class Controllerr : MonoBehaviour {
 			MainMEnu.SetActive (true);
 		}
 
-		// chk n hides locks 2 through n and shows n+1 through 15; e.g. chk 5 unlocks levels 2 to 5
-		// and keeps Lock6 to Lock15 shown. Level 1 has no lock. 15 and 16 (level 15 unlocked, then
-		// completed) hide every lock; other values match no case and leave the locks unchanged. This
-		// runs every frame, so a lock toggled elsewhere is reset on the next frame.
-		switch (chk) {
+		// levelCheck n hides locks 2 through n and shows n+1 through 15; e.g. levelCheck 5 unlocks
+		// levels 2 to 5 and keeps Lock6 to Lock15 shown. Level 1 has no lock. 15 and 16 (level 15
+		// unlocked, then completed) hide every lock; other values match no case and leave the locks
+		// unchanged. This runs every frame, so a lock toggled elsewhere is reset on the next frame.
+		switch (levelCheck) {
 		case 1:
 			Lock2.SetActive (true);
 			Lock3.SetActive (true);
