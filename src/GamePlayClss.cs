@@ -21,7 +21,7 @@ public class GamePlayClss : MonoBehaviour {
 	
 		PlayerPrefs.SetInt ("dst", 1);
 		LevelCompletee.SetActive (false);
-		LevelCheck = true;
+		levelCompleteCheck = true;
 		gameOverCheck = true;
 		GameControl.SetActive (true);
 		PlayerPrefs.SetInt ("LevelComplete", 0);
@@ -138,15 +138,15 @@ public class GamePlayClss : MonoBehaviour {
 	
 	// Update is called once per frame
 	
-	private bool LevelCheck;
+	private bool levelCompleteCheck;
 	
 	private bool gameOverCheck;
 	
 	void Update () {
 
-		if (PlayerPrefs.GetInt ("LevelComplete") == 1 && LevelCheck) {
+		if (PlayerPrefs.GetInt ("LevelComplete") == 1 && levelCompleteCheck) {
 			Invoke ("LevelComplete",0.5f);
-			LevelCheck = false;
+			levelCompleteCheck = false;
 		}
 		
 		if (PlayerPrefs.GetInt ("GameOver") == 1 && gameOverCheck) {
