@@ -13,11 +13,11 @@ public class AdTexturesDownloader : MonoBehaviour {
 	// Use this for initialization
 	IEnumerator Start () {
 
-        System.DateTime LastVUDTime;
-        System.DateTime.TryParse(PlayerPrefs.GetString("LastVUpdateTime", string.Empty), out LastVUDTime);
+        System.DateTime lastVersionUpdateTime;
+        System.DateTime.TryParse(PlayerPrefs.GetString("LastVUpdateTime", string.Empty), out lastVersionUpdateTime);
         int lastversion = PlayerPrefs.GetInt("AdsFileVersion", 0);
         int versionFileInt = lastversion;
-        if (((System.DateTime.Now) - LastVUDTime).TotalHours > 12 || !File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt"))
+        if ((System.DateTime.Now - lastVersionUpdateTime).TotalHours > 12 || !File.Exists(Application.persistentDataPath + "/LocalGameLinks.txt"))
         {
             print("Checking version");
             WWW versionFile = new WWW(AdsFileVersionURL);
