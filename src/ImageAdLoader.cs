@@ -24,21 +24,21 @@ public class ImageAdLoader : MonoBehaviour {
         {
             ShowAd();
             AdShown = true;
-            int adInd;
+            int adIndex;
             do
             {
-                adInd = Random.Range(0, PlayerPrefs.GetInt("TotalAdFiles"));
+                adIndex = Random.Range(0, PlayerPrefs.GetInt("TotalAdFiles"));
                 AdsFileString = System.IO.File.ReadAllText(Application.persistentDataPath + "/LocalGameLinks.txt");
                 adsData = JsonMapper.ToObject(AdsFileString);
-                GameLink = adsData[adInd]["GameLink"].ToString();
-                GameName = adsData[adInd]["GameName"].ToString();
+                GameLink = adsData[adIndex]["GameLink"].ToString();
+                GameName = adsData[adIndex]["GameName"].ToString();
             }
             while (thisGameName == GameName);
-            WWW tempImg = new WWW("file://" + Application.persistentDataPath + "/Ad" + adInd + ".png");
-			yield return tempImg;
-            Texture2D temptxt = new Texture2D(2, 2);
-            tempImg.LoadImageIntoTexture(temptxt);
-            adImg.texture = temptxt;
+            WWW adFile = new WWW("file://" + Application.persistentDataPath + "/Ad" + adIndex + ".png");
+			yield return adFile;
+            Texture2D adTexture = new Texture2D(2, 2);
+            adFile.LoadImageIntoTexture(adTexture);
+            adImg.texture = adTexture;
             StartCoroutine("UpdateRecord");
         }
         else
